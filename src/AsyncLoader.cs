@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AsyncLoader : MonoBehaviour
+{
+	public AsyncOperation async;
+
+	public void AsyncLoadLevelAdditive (string name)
+	{
+		async = Application.LoadLevelAdditiveAsync (name);
+	}
+}
