@@ -102,6 +102,10 @@ public static class Host
 		HalfMatch halfMatch = time.halfMatch = at ("UIGame/HalfMatch").AddComponent<HalfMatch> ();
 		halfMatch.mainButton = at ("UIGame/HalfMatch/ButtonMain");
 		halfMatch.resumeButton = at ("UIGame/HalfMatch/ButtonResume");
+		GamePause gamePause = time.gamePause = at ("UIGame/GamePause").AddComponent<GamePause> ();
+		gamePause.mainButton = at ("UIGame/GamePause/ButtonMain");
+		gamePause.restartButton = at ("UIGame/GamePause/ButtonRestart");
+		gamePause.resumeButton = at ("UIGame/GamePause/ButtonResume");
 
 		// The map's bounds are the pitch, 105 by 68 around the centre spot.
 		at ("UIGame/Minimap").AddComponent<NJGMapBase> ().bounds = new Bounds (new Vector3 (0, 0, 0), new Vector3 (105, 0, 68));

@@ -17,7 +17,7 @@ public class GameInfo : MonoBehaviour
 	public static string[] COUNTRY_NAMES = new string[]{
 		"SWE", "BEL","IRN", "URU", "COL", "BIH", "CHA", "PUR",
 		"ITA", "ECU", "CRC", "MEX", "JPN", "ARG",
-		"FRA", "HON", "SPA", "NGR", "RUS", " HRV",
+		"FRA", "HON", "SPA", "NGR", "RUS", "HRV",
 		"ALG", "ENG", "CHL", "AUS", "GER",
 		"NLD", "GRC", "CMR", "USA", "CIV", "KOR", "BRA"
 	};

@@ -20,6 +20,8 @@ public class GameTime : MonoBehaviour
 
 	public HalfMatch halfMatch;
 
+	public GamePause gamePause;
+
 	public UILabel timeLabel;
 
 	public int timer, currentTime;
@@ -40,7 +42,11 @@ public class GameTime : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		
+		// Escape is also the Android back key; pausing stops time until the pause panel resumes.
+		if (Input.GetKeyDown (KeyCode.Escape)) {
+			Time.timeScale = 0.0f;
+			gamePause.show ();
+		}
 	}
 
 	void FixedUpdate ()
