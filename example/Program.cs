@@ -78,21 +78,24 @@ public static class Host
 
 	static void buildLoading ()
 	{
-		at ("Loading").AddComponent<AsyncLoader> ();
-		at ("Loading").AddComponent<Loading> ();
+		GameObject loading = at ("Loading");
+		loading.AddComponent<AsyncLoader> ();
+		loading.AddComponent<Loading> ();
 	}
 
 	static void buildGame ()
 	{
-		at ("Camera").AddComponent<Camera> ();
-		InGameState_Script inGame = at ("Camera").AddComponent<InGameState_Script> ();
+		GameObject camera = at ("Camera");
+		camera.AddComponent<Camera> ();
+		InGameState_Script inGame = camera.AddComponent<InGameState_Script> ();
 		label ("UIGame/Header/Time1");
 		for (int side = 1; side <= 2; side++) {
 			flag ("UIGame/Header/TitleContent/Team" + side);
 			label ("UIGame/Header/TitleContent/Name" + side);
 		}
-		at ("UIGame/Header").AddComponent<GameInfo> ();
-		GameTime time = at ("UIGame/Header").AddComponent<GameTime> ();
+		GameObject header = at ("UIGame/Header");
+		header.AddComponent<GameInfo> ();
+		GameTime time = header.AddComponent<GameTime> ();
 
 		GameOver gameOver = time.gameOver = at ("UIGame/GameOver").AddComponent<GameOver> ();
 		gameOver.result = label ("UIGame/GameOver/Result");
@@ -108,11 +111,12 @@ public static class Host
 		gamePause.resumeButton = at ("UIGame/GamePause/ButtonResume");
 
 		// The map's bounds are the pitch, 105 by 68 around the centre spot.
-		at ("UIGame/Minimap").AddComponent<NJGMapBase> ().bounds = new Bounds (new Vector3 (0, 0, 0), new Vector3 (105, 0, 68));
-		at ("UIGame/Minimap").AddComponent<NJGFOW> ();
-		at ("UIGame/Minimap").AddComponent<UIMiniMapBase> ();
-		at ("UIGame/Minimap").AddComponent<UIMapAlignChanger> ();
-		at ("UIGame/Minimap").AddComponent<UIMapControlFOW> ();
+		GameObject map = at ("UIGame/Minimap");
+		map.AddComponent<NJGMapBase> ().bounds = new Bounds (new Vector3 (0, 0, 0), new Vector3 (105, 0, 68));
+		map.AddComponent<NJGFOW> ();
+		map.AddComponent<UIMiniMapBase> ();
+		map.AddComponent<UIMapAlignChanger> ();
+		map.AddComponent<UIMapControlFOW> ();
 		label ("UIGame/Minimap/Bounds").gameObject.AddComponent<UILabelDebug> ();
 	}
 

@@ -25,6 +25,27 @@ public class MatchTests : Start
 		run ("frames " + (minute * GameTime.showTimeFrequency - at<GameTime> ("UIGame/Header").timer));
 	}
 
+	/// <summary>
+	/// Past half-time to the full-time panel.
+	/// </summary>
+	void fullTime ()
+	{
+		minute (45);
+		run ("click UIGame/HalfMatch/ButtonResume");
+		minute (90);
+	}
+
+	/// <summary>
+	/// A panel's Main menu button loads the menu with time running and the menu's gate open.
+	/// </summary>
+	void mainMenuFrom (string panel)
+	{
+		MainMenu.buttonActive = false;
+		run ("click UIGame/" + panel + "/ButtonMain");
+		Assert.True (shown ("UIMenu") && !shown ("UIGame"));
+		Assert.Equal ((1f, true), (Time.timeScale, MainMenu.buttonActive));
+	}
+
 	static InGameState_Script inGame { get { return Camera.main.GetComponent<InGameState_Script> (); } }
 
 	[Fact]
@@ -78,10 +99,7 @@ public class MatchTests : Start
 		begin ();
 		play ();
 		minute (45);
-		MainMenu.buttonActive = false;
-		run ("click UIGame/HalfMatch/ButtonMain");
-		Assert.True (shown ("UIMenu") && !shown ("UIGame"));
-		Assert.Equal ((1f, true), (Time.timeScale, MainMenu.buttonActive));
+		mainMenuFrom ("HalfMatch");
 	}
 
 	[Fact]
@@ -89,9 +107,7 @@ public class MatchTests : Start
 	{
 		play ();
 		run ("goal local");
-		minute (45);
-		run ("click UIGame/HalfMatch/ButtonResume");
-		minute (90);
+		fullTime ();
 		Assert.Equal (("90", 0f, "HRV win"), (text (Clock), Time.timeScale, text ("UIGame/GameOver/Result")));
 		Assert.EndsWith ("Ads: show AD_MODE_PANEL at AD_POS_MIDDLE_RIGHT\n", log.ToString ());
 
@@ -100,12 +116,8 @@ public class MatchTests : Start
 		Assert.Equal (("00", 1f), (text (Clock), Time.timeScale));
 		Assert.False (shown ("UIGame/GameOver"));
 
-		minute (45);
-		run ("click UIGame/HalfMatch/ButtonResume");
-		minute (90);
-		run ("click UIGame/GameOver/ButtonMain");
-		Assert.True (shown ("UIMenu") && !shown ("UIGame"));
-		Assert.Equal ((1f, true), (Time.timeScale, MainMenu.buttonActive));
+		fullTime ();
+		mainMenuFrom ("GameOver");
 	}
 
 	[Fact]
@@ -141,9 +153,7 @@ public class MatchTests : Start
 		Assert.Equal (("00", 1f), (text (Clock), Time.timeScale));
 		Assert.False (shown ("UIGame/GamePause"));
 
-		MainMenu.buttonActive = false;
-		run ("key Escape", "click UIGame/GamePause/ButtonMain");
-		Assert.True (shown ("UIMenu") && !shown ("UIGame"));
-		Assert.Equal ((1f, true), (Time.timeScale, MainMenu.buttonActive));
+		run ("key Escape");
+		mainMenuFrom ("GamePause");
 	}
 }
