@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class Setting : BaseUI {
 
-	public Mode modeValue = Mode.EASY;
-	public Times timeValue = Times.SHORT;
+	public static Mode modeValue = Mode.EASY;
+	public static Times timeValue = Times.SHORT;
 	public static bool soundValue = true;
 	/// <summary>
 	/// Scale applied by the difficulty arrows: 1.3 for EASY, 1 for MEDIUM, 0.9 for HARD; the
@@ -146,30 +146,30 @@ public class Setting : BaseUI {
 	}
 
 	private void timeLeftClick(GameObject obj){
-		if(this.timeValue == Times.LONG)
+		if(timeValue == Times.LONG)
 		{
-			this.timeValue = Times.MEDIUM;
+			timeValue = Times.MEDIUM;
 			timeValueLabel.text = "30";
 			GameTime.totalTime = 30;
 		}
-		else if(this.timeValue == Times.MEDIUM)
+		else if(timeValue == Times.MEDIUM)
 		{
-			this.timeValue = Times.SHORT;
+			timeValue = Times.SHORT;
 			timeValueLabel.text = "10";
 			GameTime.totalTime = 10;
 		}
 	}
 
 	private void timeRightClick(GameObject obj){
-		if(this.timeValue == Times.MEDIUM)
+		if(timeValue == Times.MEDIUM)
 		{
-			this.timeValue = Times.LONG;
+			timeValue = Times.LONG;
 			timeValueLabel.text = "50";
 			GameTime.totalTime = 50;
 		}
-		else if(this.timeValue == Times.SHORT)
+		else if(timeValue == Times.SHORT)
 		{
-			this.timeValue = Times.MEDIUM;
+			timeValue = Times.MEDIUM;
 			timeValueLabel.text = "30";
 			GameTime.totalTime = 30;
 		}

@@ -41,9 +41,10 @@ public class Tournament : BaseUI {
 
 	public void showProcessBg()
 	{
-		// Moves relative to the current position, so each call adds another 200 units per stage;
-		// it is called only once, in Start.
-		processBg.transform.Translate(Vector3.down * 200 * tournamentProcess);
+		// The marker goes to the listed row of the current stage, keeping its other coordinates.
+		Vector3 position = processBg.transform.localPosition;
+		position.y = processBgPositions[tournamentProcess];
+		processBg.transform.localPosition = position;
 	}
 
 	public void addListener()

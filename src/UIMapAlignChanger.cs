@@ -21,7 +21,7 @@ public class UIMapAlignChanger : MonoBehaviour {
 		if(Input.GetKeyDown(changeKey))
 		{
 			map.pivot = (UIMapBase.Pivot)Enum.Parse(typeof(UIMapBase.Pivot),
-			                  mPivots[UnityEngine.Random.Range(0, mPivots.Length -1)]);
+			                  mPivots[UnityEngine.Random.Range(0, mPivots.Length)]);
 		}
 	}
 }

@@ -93,7 +93,7 @@ namespace UnityEngine
 
 		public readonly List<Transform> children = new List<Transform> ();
 
-		public Vector3 position;
+		public Vector3 localPosition;
 
 		public Transform root { get { return parent == null ? this : parent.root; } }
 
@@ -110,11 +110,6 @@ namespace UnityEngine
 		public Transform Find (string path)
 		{
 			return Engine.Walk (children, path, false);
-		}
-
-		public void Translate (Vector3 translation)
-		{
-			position = position + translation;
 		}
 	}
 
@@ -188,8 +183,6 @@ namespace UnityEngine
 			this.y = y;
 			this.z = z;
 		}
-
-		public static Vector3 down { get { return new Vector3 (0, -1, 0); } }
 
 		public static Vector3 operator + (Vector3 a, Vector3 b)
 		{

@@ -55,6 +55,12 @@ public class MenuTests : Start
 		run ("click " + Popup + "Setting/ButtonBack");
 		Assert.True (MainMenu.buttonActive);
 		Assert.Equal (999, GameTime.showTimeFrequency);
+
+		// A match and back rebuilds the menu, whose settings still show the picks in force.
+		run ("click " + Menu + "ButtonSet", "click " + Row + "Mode/RightArrow", "click " + Popup + "Setting/ButtonBack");
+		run ("click " + Menu + "ButtonQuickPlay", "click " + Pick + "ButtonPlay", "frames 2", "key Escape");
+		run ("click UIGame/GamePause/ButtonMain", "frames 1", "click " + Menu + "ButtonSet");
+		Assert.Equal (("MEDIUM", "30"), (text (Row + "Mode/ModeValue"), text (Row + "Time/TimeValue")));
 	}
 
 	[Fact]
@@ -84,7 +90,9 @@ public class MenuTests : Start
 	public void tournamentPicksAnOpponentAndTakesThePicksBack ()
 	{
 		const string Content = Popup + "Tournament/LabelContent/";
+		Tournament.tournamentProcess = 2;
 		run ("click " + Menu + "ButtonTournament");
+		Assert.Equal (-24, GameObject.Find (Content + "ProcessBg").transform.localPosition.y);
 		int opponent = Tournament.opponentIndex;
 		Assert.InRange (opponent, 1, 31);
 		Assert.Equal (("flag01", "flag" + opponent.ToString ("00")), (flag (Content + "Team1"), flag (Content + "Team2")));

@@ -34,9 +34,12 @@ public abstract class Start
 		MainMenu.buttonActive = true;
 		UIControl.quickPlay = true;
 		Setting.soundValue = true;
+		Setting.modeValue = Setting.Mode.EASY;
+		Setting.timeValue = Setting.Times.SHORT;
 		GameTime.totalTime = 10;
 		Tournament.playerIndex = 1;
 		Tournament.opponentIndex = 0;
+		Tournament.tournamentProcess = 0;
 		Host.start ();
 	}
 
