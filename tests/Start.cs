@@ -35,6 +35,7 @@ public abstract class Start
 		UIControl.quickPlay = true;
 		Setting.soundValue = true;
 		Setting.modeValue = Setting.Mode.EASY;
+		Setting.playerStrong = 1.3f;
 		Setting.timeValue = Setting.Times.SHORT;
 		GameTime.totalTime = 10;
 		Tournament.playerIndex = 1;
