@@ -26,7 +26,7 @@ public class GameTime : MonoBehaviour
 
 	public int timer, currentTime;
 
-	public void findGameObjcet ()
+	public void findGameObject ()
 	{
 		timeLabel = transform.Find ("Time1").gameObject.GetComponent<UILabel> ();
 	}
@@ -34,7 +34,7 @@ public class GameTime : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		findGameObjcet ();
+		findGameObject ();
 		setShowTimeFrequency ();
 		showCurrentTime ();
 	}

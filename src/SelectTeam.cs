@@ -17,9 +17,9 @@ public class SelectTeam : BaseUI {
 	public GameObject backButton;
 	public GameObject playButton;
 
-	public const int MAX_COUNTYR_INDEX = 32;
+	public const int MAX_COUNTRY_INDEX = 32;
 
-	public const int MIN_COUNTYR_INDEX = 1;
+	public const int MIN_COUNTRY_INDEX = 1;
 
 	public int team1Index = 1;
 	public int team2Index = 32;
@@ -62,7 +62,7 @@ public class SelectTeam : BaseUI {
 		// A zero index means no team is set yet (Tournament.opponentIndex starts at 0), so team 1
 		// falls back to the first team and team 2 to the last.
 		team1Index = team1Index == 0 ? 1 : team1Index;
-		team2Index = team2Index == 0 ? SelectTeam.MAX_COUNTYR_INDEX : team2Index;
+		team2Index = team2Index == 0 ? SelectTeam.MAX_COUNTRY_INDEX : team2Index;
 
 		team1.gotoAndStop(team1Index);
 		team2.gotoAndStop(team2Index);
@@ -152,7 +152,7 @@ public class SelectTeam : BaseUI {
 	}
 
 	public void team1RightClick(GameObject obj){
-		if(team1Index >= MAX_COUNTYR_INDEX)
+		if(team1Index >= MAX_COUNTRY_INDEX)
 			return;
 		// Unlike the other handlers, a blocked double step still refreshes the sprite, which only
 		// redraws the current index.
@@ -162,7 +162,7 @@ public class SelectTeam : BaseUI {
 		}
 		else
 		{
-			if((team1Index + 2) <= MAX_COUNTYR_INDEX)
+			if((team1Index + 2) <= MAX_COUNTRY_INDEX)
 			{
 				team1Index += 2;
 			}
@@ -171,7 +171,7 @@ public class SelectTeam : BaseUI {
 	}
 
 	public void team2RightClick(GameObject obj){
-		if(team2Index >= MAX_COUNTYR_INDEX)
+		if(team2Index >= MAX_COUNTRY_INDEX)
 			return;
 		if((team2Index + 1) != team1Index)
 		{
@@ -179,7 +179,7 @@ public class SelectTeam : BaseUI {
 		}
 		else
 		{
-			if((team2Index + 2) <= MAX_COUNTYR_INDEX)
+			if((team2Index + 2) <= MAX_COUNTRY_INDEX)
 			{
 				team2Index += 2;
 			}

@@ -42,7 +42,7 @@ public class Setting : BaseUI {
 		MEDIUM = 30,
 		LONG = 50
 	}
-	private void findCompoent(){
+	private void findComponent(){
 		leftArrowMode = transform.Find("LabelContentBg/Mode/LeftArrow").gameObject;
 		rightArrowMode = transform.Find("LabelContentBg/Mode/RightArrow").gameObject;
 
@@ -198,7 +198,7 @@ public class Setting : BaseUI {
 
 	// Use this for initialization
 	void Start () {
-		findCompoent();
+		findComponent();
 		initComponent();
 		addListener();
 	}
