@@ -75,7 +75,7 @@ public class MainMenu : BaseUI
 	{
 		if (buttonActive) {
 			// The integer Random.Range excludes its upper bound, giving 1 to 31, never 0.
-			Tournament.opponentIndex = Random.Range (1, 32);
+			Tournament.opponentIndex = Random.Range (SelectTeam.MIN_COUNTRY_INDEX, SelectTeam.MAX_COUNTRY_INDEX);
 			// Set so the tournament view redraws with the new opponent.
 			Tournament.refreshView = true;
 			tournament.show ();

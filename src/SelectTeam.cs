@@ -21,8 +21,8 @@ public class SelectTeam : BaseUI {
 
 	public const int MIN_COUNTRY_INDEX = 1;
 
-	public int team1Index = 1;
-	public int team2Index = 32;
+	public int team1Index = MIN_COUNTRY_INDEX;
+	public int team2Index = MAX_COUNTRY_INDEX;
 	public static bool refreshView;
 
 	public void findGameObject()
@@ -61,7 +61,7 @@ public class SelectTeam : BaseUI {
 
 		// A zero index means no team is set yet (Tournament.opponentIndex starts at 0), so team 1
 		// falls back to the first team and team 2 to the last.
-		team1Index = team1Index == 0 ? 1 : team1Index;
+		team1Index = team1Index == 0 ? SelectTeam.MIN_COUNTRY_INDEX : team1Index;
 		team2Index = team2Index == 0 ? SelectTeam.MAX_COUNTRY_INDEX : team2Index;
 
 		team1.gotoAndStop(team1Index);
@@ -105,7 +105,7 @@ public class SelectTeam : BaseUI {
 	}
 
 	public void team1LeftClick(GameObject obj){
-		if(team1Index <= 1)
+		if(team1Index <= MIN_COUNTRY_INDEX)
 			return;
 		
 		// Stepping onto the other team's index jumps two instead, e.g. team1 at 6 with team2 at 5
@@ -116,7 +116,7 @@ public class SelectTeam : BaseUI {
 		}
 		else
 		{	
-			if((team1Index - 2) >= 1)
+			if((team1Index - 2) >= MIN_COUNTRY_INDEX)
 			{
 				team1Index -= 2;
 			}
@@ -130,7 +130,7 @@ public class SelectTeam : BaseUI {
 	}
 
 	public void team2LeftClick(GameObject obj){
-		if(team2Index <= 1)
+		if(team2Index <= MIN_COUNTRY_INDEX)
 			return;
 		
 		if((team2Index - 1) != team1Index)
@@ -139,7 +139,7 @@ public class SelectTeam : BaseUI {
 		}
 		else
 		{
-			if((team2Index - 2) >= 1)
+			if((team2Index - 2) >= MIN_COUNTRY_INDEX)
 			{
 				team2Index -= 2;
 			}

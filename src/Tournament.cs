@@ -14,7 +14,7 @@ public class Tournament : BaseUI {
 
 	public UISpriteAnimation team1;
 	public UISpriteAnimation team2;
-	public static int playerIndex = 1;
+	public static int playerIndex = SelectTeam.MIN_COUNTRY_INDEX;
 	public static int opponentIndex = 0;
 	public static bool refreshView;
 
