@@ -14,8 +14,8 @@ public class HalfMatch : BaseUI
 	{
 		Time.timeScale = 1.0f;
 		hide ();
-					// Unlike pause, this resumes into GOAL, not PLAYING.
-					Camera.main.GetComponent<InGameState_Script> ().state = InGameState_Script.InGameState.GOAL;
+		// Unlike pause, this resumes into GOAL, not PLAYING.
+		Camera.main.GetComponent<InGameState_Script> ().state = InGameState_Script.InGameState.GOAL;
 	}
 	
 	public void mainButtonClick (GameObject obj)
